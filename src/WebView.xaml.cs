@@ -175,11 +175,11 @@ namespace DeepL.Views.Translator
             {
                 // "{Details}" sits outside the interpolated string, so it stays a logger template
                 // placeholder and takes the exception argument.
-                logger.Warning(message == null ? errorMessageClient : $"{errorMessageClient}: {message}" + ": {Details}", BrowserLoadException.CreateFromCefError(url, statusCode));
+                logger.Warning((message == null ? errorMessageClient : $"{errorMessageClient}: {message}") + ": {Details}", BrowserLoadException.CreateFromCefError(url, statusCode));
             }
             else if (HttpStatusCodeClassifier.IsServerError(statusCode))
             {
-                logger.Warning(message == null ? errorMessageServer : $"{errorMessageServer}: {message}" + ": {Details}", BrowserLoadException.CreateFromCefError(url, statusCode));
+                logger.Warning((message == null ? errorMessageServer : $"{errorMessageServer}: {message}") + ": {Details}", BrowserLoadException.CreateFromCefError(url, statusCode));
             }
             else if (HttpStatusCodeClassifier.HasConnection(statusCode))
             {

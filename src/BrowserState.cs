@@ -1,0 +1,9 @@
+namespace DeepL.ViewModels.Translator
+{
+    public enum BrowserState
+    {
+        Waiting,
+        Active,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+using CefSharp;
+
+namespace DeepL.Views.Translator
+{
+    public class DeepLDownloadHandler : IDownloadHandler
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Translator.Browser
+{
+    public interface IBrowserUI
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Translator.Browser
+{
+    public interface IJavascriptBridge
+    {
+        void BindToBrowser(IBrowserUI browser);
+    }
+}

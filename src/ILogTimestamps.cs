@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Logging
+{
+    public interface ILogTimestamps
+    {
+        void LogTimestamp(string message);
+    }
+}

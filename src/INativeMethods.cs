@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Native
+{
+    public interface INativeMethods
+    {
+        bool GetWindowPlacement(nint windowHandle, out WindowPlacement windowPlacement);
+    }
+}

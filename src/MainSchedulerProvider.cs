@@ -1,0 +1,9 @@
+using System.Reactive.Concurrency;
+
+namespace DeepL.Utilities.Scheduling
+{
+    public class MainSchedulerProvider : IHaveMainScheduler
+    {
+        public IScheduler MainScheduler => DispatcherScheduler.Current;
+    }
+}

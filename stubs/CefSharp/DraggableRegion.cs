@@ -1,0 +1,7 @@
+// Stand-in for CefSharp.
+namespace CefSharp
+{
+    public struct DraggableRegion
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for CefSharp.
+namespace CefSharp
+{
+    public interface IFrame
+    {
+        bool IsMain { get; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for CefSharp.
+namespace CefSharp.Structs
+{
+    public enum KeyType
+    {
+        KeyDown,
+        KeyUp
+    }
+}
