@@ -7,16 +7,16 @@ namespace DeepL.Utilities.Native
     {
         public bool GetWindowPlacement(nint windowHandle, out WindowPlacement windowPlacement)
         {
-            // WINDOWPLACEMENT is eleven 32-bit values: its own length, flags, the show command,
-            // the minimized and maximized points, and last the normal position's edges.
-            var placement = new int[11];
-            placement[0] = placement.Length * sizeof(int);
-            var result = GetWindowPlacement(windowHandle, placement);
-            windowPlacement = new WindowPlacement(Rectangle.FromLTRB(placement[7], placement[8], placement[9], placement[10]));
+            // The placement's normal position is the restored window, even while the window is
+            // maximized or snapped, so the position is the window's rectangle on the screen as it
+            // is shown: its left, top, right and bottom edges.
+            var rectangle = new int[4];
+            var result = GetWindowRect(windowHandle, rectangle);
+            windowPlacement = new WindowPlacement(Rectangle.FromLTRB(rectangle[0], rectangle[1], rectangle[2], rectangle[3]));
             return result;
         }
 
         [DllImport("user32.dll")]
-        private static extern bool GetWindowPlacement(nint windowHandle, [In, Out] int[] placement);
+        private static extern bool GetWindowRect(nint windowHandle, [In, Out] int[] rectangle);
     }
 }

@@ -152,8 +152,8 @@ namespace DeepL.Views.Translator
                 else if (browserHttpStatusCode != e.HttpStatusCode)
                 {
                     // The details come from the status that is current before this one replaces
-                    // it.
-                    browserStatus = browserStatusFactory?.CreateError(e.Url, BrowserStatus.ErrorDetails);
+                    // it, read on the dispatcher thread like every dependency property.
+                    browserStatus = browserStatusFactory?.CreateError(e.Url, Dispatcher.Invoke(() => BrowserStatus.ErrorDetails));
                     LogBrowserError(e.HttpStatusCode, e.Url);
                 }
                 // The code is stored even on 200, so a later error after a success is reported

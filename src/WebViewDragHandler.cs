@@ -6,6 +6,7 @@ using DeepL.ViewModels.MainWindow;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Forms;
@@ -33,7 +34,7 @@ namespace DeepL.Views.Translator
         private readonly ILogger logger;
 
         private readonly INativeMethods nativeMethods;
-        private bool waitingForDrop;
+        private int waitingForDrop;
 
         public WebViewDragHandler(Window window, IFileDropAcceptor fileDropAcceptor, INativeMethods nativeMethods, ILogger logger)
         {
@@ -61,13 +62,12 @@ namespace DeepL.Views.Translator
         {
             _ = Task.Run(async () =>
             {
-                // The flag keeps repeated drag-enter events from starting more polling loops.
-                // Polling starts only while the left button is held.
-                if (!waitingForDrop && Control.MouseButtons == dragMouseButton)
+                // The flag, checked and set in one step, keeps repeated drag-enter events from
+                // starting more polling loops. Polling starts only while the left button is held.
+                if (Control.MouseButtons == dragMouseButton && Interlocked.CompareExchange(ref waitingForDrop, 1, 0) == 0)
                 {
                     try
                     {
-                        waitingForDrop = true;
                         for (int elapsedDropCheck = 0; elapsedDropCheck < maxDropCheckMillis; elapsedDropCheck += dropCheckIntervalMillis)
                         {
                             var buttons = Control.MouseButtons;
@@ -88,7 +88,7 @@ namespace DeepL.Views.Translator
                     }
                     finally
                     {
-                        waitingForDrop = false;
+                        waitingForDrop = 0;
                     }
                 }
             });
