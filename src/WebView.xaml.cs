@@ -11,6 +11,7 @@ using DeepL.Views.Ui.Controls;
 using System;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
@@ -21,7 +22,7 @@ namespace DeepL.Views.Translator
     public partial class WebView : BrowserOwnerControlBase, IBrowserUI, IDisposable
     {
 
-        public static readonly DependencyProperty BrowserStatusProperty = DependencyProperty.Register("BrowserStatus", typeof(ViewModels.Translator.BrowserStatus), typeof(WebView), new PropertyMetadata(null));
+        public static readonly DependencyProperty BrowserStatusProperty = DependencyProperty.Register("BrowserStatus", typeof(BrowserStatus), typeof(WebView), new PropertyMetadata(null));
 
         private const string browserSpellCheckingPreferenceName = "browser.enable_spellchecking";
 
@@ -120,7 +121,7 @@ namespace DeepL.Views.Translator
         /// </summary>
         public override BrowserStatus BrowserStatus
         {
-            get => (ViewModels.Translator.BrowserStatus)GetValue(BrowserStatusProperty);
+            get => (BrowserStatus)GetValue(BrowserStatusProperty);
             set
             {
                 SetValue(BrowserStatusProperty, value);
@@ -239,7 +240,7 @@ namespace DeepL.Views.Translator
             }
         }
 
-        private System.Threading.Tasks.Task SetBrowserPreferences()
+        private Task SetBrowserPreferences()
         {
             // CefSharp requires preference changes to run on the CEF UI thread.
             return Cef.UIThreadTaskFactory.StartNew(() =>
@@ -257,8 +258,7 @@ namespace DeepL.Views.Translator
 
         private void SetInitialBrowserAddressAndStatus(IUrl browserUrl)
         {
-            var browserAddress = browserUrl.FullPathWithQuery;
-            BrowserStatus = browserStatusFactory?.CreateWaiting(browserAddress) ?? throw new Exception("Design time");
+            BrowserStatus = browserStatusFactory?.CreateWaiting(browserUrl.FullPathWithQuery) ?? throw new Exception("Design time");
         }
 
         private void ReloadPage()
