@@ -9,6 +9,7 @@ using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Browser;
 using DeepL.Views.Ui.Controls;
 using System;
+using System.Net;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
@@ -145,7 +146,7 @@ namespace DeepL.Views.Translator
             if (e.Frame.IsMain)
             {
                 BrowserStatus browserStatus = null;
-                if (e.HttpStatusCode == 200)
+                if (e.HttpStatusCode == (int)HttpStatusCode.OK)
                 {
                     // An active status always shows the configured address, not e.Url.
                     browserStatus = browserStatusFactory?.CreateActive(browserUrlFullPath);
