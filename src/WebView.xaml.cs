@@ -36,7 +36,7 @@ namespace DeepL.Views.Translator
         private readonly ILogTimestamps logTimestamps;
         private readonly IBrowserStatusFactory browserStatusFactory;
         private readonly IControlResizer controlResizer;
-        private readonly IDisposable disposable;
+        private readonly IDisposable refreshSubscription;
 
         /// <summary>
         /// Starts at a value no HTTP status can have, so the first non-200 main-frame status always
@@ -100,7 +100,7 @@ namespace DeepL.Views.Translator
 
             // Refresh sets a dependency property, so requests are moved to the main scheduler
             // first. The subscription ends in Dispose.
-            disposable = webViewViewModel.ObserveRefreshRequest.ObserveOn(mainScheduler.MainScheduler).Subscribe(_ => Refresh());
+            refreshSubscription = webViewViewModel.ObserveRefreshRequest.ObserveOn(mainScheduler.MainScheduler).Subscribe(_ => Refresh());
 
             // CEF requests focus handles only once on browser create, i.e. on first window switch.
             // This causes no drag werbview, or no keyboard handling.
@@ -269,7 +269,7 @@ namespace DeepL.Views.Translator
 
         public void Dispose()
         {
-            disposable?.Dispose();
+            refreshSubscription?.Dispose();
         }
     }
 }
