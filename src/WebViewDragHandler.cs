@@ -3,6 +3,7 @@ using CefSharp.Enums;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Native;
 using DeepL.ViewModels.MainWindow;
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -70,9 +71,8 @@ namespace DeepL.Views.Translator
                     {
                         for (int elapsedDropCheck = 0; elapsedDropCheck < maxDropCheckMillis; elapsedDropCheck += dropCheckIntervalMillis)
                         {
-                            var buttons = Control.MouseButtons;
                             // The drop is taken to happen when all buttons are released.
-                            if (buttons == MouseButtons.None)
+                            if (Control.MouseButtons == MouseButtons.None)
                             {
                                 // Marshalled to the window's thread, because this loop runs on the
                                 // thread pool.
@@ -82,7 +82,7 @@ namespace DeepL.Views.Translator
                             await Task.Delay(dropCheckIntervalMillis);
                         }
                     }
-                    catch (System.Exception e)
+                    catch (Exception e)
                     {
                         logger.Error("Could not drop files: {Exception}", e);
                     }
